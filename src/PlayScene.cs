@@ -361,7 +361,8 @@ public class PlayScene : MonoBehaviour
         }
         else
         {
-            // A puzzle that is already solved shows the full word and sets up no buttons or hints.
+            // A puzzle that is already solved shows the full word and hides the buttons and hints.
+            LevelWin();
             for (int i = 0; i < activeTextsConst.Count; i++)
             {
                 activeTextsConst[i].text = noSpaceWord[i].ToString();
