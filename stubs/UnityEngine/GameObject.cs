@@ -20,7 +20,6 @@ namespace UnityEngine
 		bool active = true;
 
 		public Transform transform { get; }
-		public bool activeSelf => active;
 		public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
 		public GameObject(string name)
