@@ -80,9 +80,9 @@ public static class Host
 	public static string Screen()
 	{
 		Scene scene = SceneManager.GetActiveScene();
-		List<Transform> placed = Objects().Select(o => o.gameObject)
+		Dictionary<Transform, Transform> placed = Objects().Select(o => o.gameObject)
 			.Where(o => o.activeInHierarchy && o.GetComponent<ChangeSlot>() != null && SlotAt(o.transform) != null)
-			.Select(o => o.transform).ToList();
+			.ToDictionary(o => o.transform, o => SlotAt(o.transform));
 		var text = new StringBuilder("== " + scene.buildIndex + " " + scene.name + " ==\n");
 		foreach (GameObject root in scene.GetRootGameObjects())
 			text.Append(Lines(root.transform, 0, placed));
@@ -93,17 +93,17 @@ public static class Host
 		Objects().Select(o => o.gameObject.transform).FirstOrDefault(t => t.gameObject.activeInHierarchy && t.gameObject.name.StartsWith("Slot")
 			&& Math.Abs(t.position.x - letter.position.x) < 0.01f && Math.Abs(t.position.y - letter.position.y) < 0.01f);
 
-	static string Lines(Transform transform, int depth, List<Transform> placed)
+	static string Lines(Transform transform, int depth, Dictionary<Transform, Transform> placed)
 	{
 		GameObject o = transform.gameObject;
 		if (!o.activeInHierarchy)
 			return "";
 		var children = new StringBuilder();
 		for (int i = 0; i < transform.childCount; i++)
-			if (!placed.Contains(transform.GetChild(i)))
+			if (!placed.ContainsKey(transform.GetChild(i)))
 				children.Append(Lines(transform.GetChild(i), depth + 1, placed));
-		foreach (Transform letter in placed.Where(letter => SlotAt(letter) == transform))
-			children.Append(Lines(letter, depth + 1, new List<Transform>()));
+		foreach (Transform letter in placed.Keys.Where(letter => placed[letter] == transform))
+			children.Append(Lines(letter, depth + 1, placed));
 		Text label = o.GetComponent<Text>();
 		label = label?.text == "" ? null : label;
 		Image image = o.GetComponent<Image>();
