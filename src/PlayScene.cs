@@ -1,12 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System;
 using System.Collections.Generic;
-
-using System.Linq;
-using UnityEngine.Advertisements;
-using UnityEngine.Events;
-using UnityEngine.EventSystems;
 
 [RequireComponent(typeof(Image))]
 public class PlayScene : MonoBehaviour

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine's UI and events (UnityEngine.UI, UnityEngine.Events,
-// UnityEngine.EventSystems). Only the members the game's scripts and the example host call.
+// Stand-in for the Unity engine's UI and events (UnityEngine.UI, UnityEngine.Events). Only the
+// members the game's scripts and the example host call.
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
@@ -18,13 +18,6 @@ namespace UnityEngine.Events
 			foreach (UnityAction call in listeners.ToArray())
 				call();
 		}
-	}
-}
-
-namespace UnityEngine.EventSystems
-{
-	public class EventSystem : MonoBehaviour
-	{
 	}
 }
 
