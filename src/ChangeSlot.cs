@@ -31,7 +31,7 @@ public class ChangeSlot : MonoBehaviour
 
 	public void ChangeSlotX ()
 	{
-		if (PlayScene.activeSlotsOrder.ToArray().Length != 0 || signChanger == -1) {
+		if (PlayScene.activeSlotsOrder.Count != 0 || signChanger == -1) {
 			if (signChanger == 1) {
 				letterClick.Play ();
 				letter.transform.position = new Vector2 (PlayScene.activeSlotsX [PlayScene.activeSlotsOrder [0]], PlayScene.activeSlotsY [PlayScene.activeSlotsOrder [0]]);
@@ -40,7 +40,7 @@ public class ChangeSlot : MonoBehaviour
 				PlayScene.noSpaceName[buttonOrder] = text.text;
 				signChanger = -1;
 
-				if (PlayScene.activeSlotsOrder.ToArray ().Length == 0) {
+				if (PlayScene.activeSlotsOrder.Count == 0) {
 					
 					string name = string.Empty;
 					

@@ -21,7 +21,7 @@ public class MainScene : MonoBehaviour
 		}
 			
 		for (int i = 0; i < scrollList.childCount; i++) {
-			scrollList.GetChild (i).Find ("ProgressBar").GetComponent<Slider> ().value = (float)PlayerPrefsX.GetIntArray ("PackProgress") [i];
+			scrollList.GetChild (i).Find ("ProgressBar").GetComponent<Slider> ().value = PlayerPrefsX.GetIntArray ("PackProgress") [i];
 		}
 	}
 }

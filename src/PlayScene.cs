@@ -133,7 +133,7 @@ public class PlayScene : MonoBehaviour
             // repeated letter use the next matching button next time. The letters and buttons
             // indexes match.
             int letterIndex = letters.IndexOf(noSpaceWordChanging[index].ToString());
-            letters[letterIndex] = (" ");
+            letters[letterIndex] = " ";
             noSpaceWordChanging = noSpaceWordChanging.Remove(index, 1);
             buttons[letterIndex].gameObject.SetActive(false);
             if (start == false)
@@ -152,7 +152,7 @@ public class PlayScene : MonoBehaviour
             }
             // The answer is checked only once every slot is filled. It is judged by joining
             // noSpaceName, which holds one letter per slot.
-            if (noSpaceWordChanging.Length == 0 && activeSlotsOrder.ToArray().Length == 0)
+            if (noSpaceWordChanging.Length == 0 && activeSlotsOrder.Count == 0)
             {
                 string s1 = string.Empty;
                 for (int i = 0; i < noSpaceName.Count; i++)
@@ -298,7 +298,7 @@ public class PlayScene : MonoBehaviour
         }
         for (int i = 0; i < letters.Count; i++)
         {
-            buttonTexts[i].text = letters[i].ToString();
+            buttonTexts[i].text = letters[i];
         }
         // This centres the word by shifting half a step for each unused slot. For a 5-letter word
         // at width 1683, that is (171 + 18) / 2 * 4 = 378.

@@ -38,7 +38,7 @@ public class SaveGame : MonoBehaviour {
 				PlayerPrefsX.SetBool ("SoundOn", true);
 				PlayerPrefs.Save ();
 			} else {
-				AudioListener.pause = !PlayerPrefsX.GetBool ("SoundOn") ? true : false;
+				AudioListener.pause = !PlayerPrefsX.GetBool ("SoundOn");
 			}
 
 			if (PlayerPrefs.HasKey ("Level")) {
@@ -53,7 +53,6 @@ public class SaveGame : MonoBehaviour {
 				Solved = PlayerPrefsX.GetBoolArray ("LevelSolved");
 				Progress = PlayerPrefsX.GetIntArray ("PackProgress");
 				Bombed = PlayerPrefsX.GetBoolArray ("LevelBombed");
-				Locked = PlayerPrefsX.GetBoolArray ("PackLocked");
 				LetterHints = PlayerPrefs.GetInt ("LetterHintsCount");
 				BombHints = PlayerPrefs.GetInt ("BombHintsCount");
 			}

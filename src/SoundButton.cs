@@ -13,7 +13,7 @@ public class SoundButton : MonoBehaviour {
 	public void SoundChange() {
 		// Flips the stored flag, then pauses audio when sound is now off.
 		PlayerPrefsX.SetBool ("SoundOn", !PlayerPrefsX.GetBool ("SoundOn"));
-		AudioListener.pause = !PlayerPrefsX.GetBool ("SoundOn") ? true : false;
+		AudioListener.pause = !PlayerPrefsX.GetBool ("SoundOn");
 		ChangeSound ();
 	}
 
