@@ -178,7 +178,7 @@ public class PlayScene : MonoBehaviour
                             ShowNotification("New Pack Unlocked!");
                         }
                     }
-                    else if (SaveGame.Progress[LoadScene.Level - 1] == 12)
+                    else if (SaveGame.Progress[LoadScene.Level - 1] == MarvelLetters.packLevelCount)
                     {
                         PlayerPrefs.SetInt("BombHintsCount", PlayerPrefs.GetInt("BombHintsCount") + MarvelLetters.winBonus);
                         PlayerPrefs.SetInt("LetterHintsCount", PlayerPrefs.GetInt("LetterHintsCount") + MarvelLetters.winBonus);

@@ -51,7 +51,7 @@ static class Player
 
 	public static string Text(string path) => Host.Find(path).GetComponent<Text>().text;
 
-	public static int Index(int pack, int level) => (pack - 1) * 12 + level - 1;
+	public static int Index(int pack, int level) => (pack - 1) * MarvelLetters.packLevelCount + level - 1;
 
 	/// <summary>Unlocks the pack in the save, opens it from the main screen and taps the level.</summary>
 	public static void Open(int pack, int level)
@@ -62,7 +62,7 @@ static class Player
 		Tap("Pack" + pack + "/Button", "Level" + level);
 	}
 
-	public static IEnumerable<GameObject> Letters => Enumerable.Range(1, 14).Select(i => Host.Find("Letter" + i));
+	public static IEnumerable<GameObject> Letters => Enumerable.Range(1, MarvelLetters.lettersLength).Select(i => Host.Find("Letter" + i));
 
 	public static string LetterOf(GameObject letter) => letter.transform.GetChild(0).GetComponent<Text>().text;
 
