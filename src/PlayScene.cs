@@ -30,7 +30,7 @@ public class PlayScene : MonoBehaviour
     public static List<string> noSpaceName = new List<string>();
     public static List<string> letters = new List<string>();
     bool start = false;
-    int rand;
+    int savedIndex;
     public Button BackButton;
     public Button redButton;
     public Transform NotificationPanel;
@@ -45,7 +45,7 @@ public class PlayScene : MonoBehaviour
     public void Reset()
     {
         start = false;
-        rand = -1;
+        savedIndex = -1;
         wordName = string.Empty;
         noSpaceWord = string.Empty;
         noSpaceWordChanging = string.Empty;
@@ -61,14 +61,14 @@ public class PlayScene : MonoBehaviour
 
     public void ReleaseLetterOnStart()
     {
-        // The flat puzzle index is Index + (Level - 1) * packLevelCount. For example, with
-        // packLevelCount 10, Level 2 and Index 3 give puzzle 13.
+        // The flat puzzle index is Index + (Level - 1) * packLevelCount. For example, Level 2 and
+        // Index 3 give puzzle 15.
         if (SaveGame.LetterHintArray[LoadScene.Index + (LoadScene.Level - 1) * MarvelLetters.packLevelCount].Count != 0)
         {
             start = true;
             for (int i = 0; i < SaveGame.LetterHintArray[LoadScene.Index + (LoadScene.Level - 1) * MarvelLetters.packLevelCount].Count; i++)
             {
-                rand = SaveGame.LetterHintArray[LoadScene.Index + (LoadScene.Level - 1) * MarvelLetters.packLevelCount][i];
+                savedIndex = SaveGame.LetterHintArray[LoadScene.Index + (LoadScene.Level - 1) * MarvelLetters.packLevelCount][i];
                 HintLetter();
             }
         }
@@ -113,13 +113,13 @@ public class PlayScene : MonoBehaviour
                 refreshLetterHint();
             }
             int index;
-            if (rand == -1)
+            if (savedIndex == -1)
             {
                 index = UnityEngine.Random.Range(0, activeTexts.Count);
             }
             else
             {
-                index = rand;
+                index = savedIndex;
             }
             // activeTextsOrder holds the slot's original position in the word, so noSpaceName is
             // filled at the right place even after earlier removals.
@@ -154,12 +154,12 @@ public class PlayScene : MonoBehaviour
             // noSpaceName, which holds one letter per slot.
             if (noSpaceWordChanging.Length == 0 && activeSlotsOrder.Count == 0)
             {
-                string s1 = string.Empty;
+                string name = string.Empty;
                 for (int i = 0; i < noSpaceName.Count; i++)
                 {
-                    s1 += noSpaceName[i];
+                    name += noSpaceName[i];
                 }
-                if (s1 == noSpaceWord)
+                if (name == noSpaceWord)
                 {
                     SaveGame.Solved[LoadScene.Index + (LoadScene.Level - 1) * MarvelLetters.packLevelCount] = true;
                     PlayerPrefsX.SetBoolArray("LevelSolved", SaveGame.Solved);
@@ -313,15 +313,15 @@ public class PlayScene : MonoBehaviour
             botSlots.GetComponent<RectTransform>().offsetMin = new Vector2(topSlots.GetComponent<RectTransform>().offsetMin.x, botSlots.GetComponent<RectTransform>().offsetMin.y);
         }
 
-        int firstRowGap = 0;
+        int slotIndex = 0;
         for (int i = 0; i < wordName.Length; i++)
         {
             if (wordName[i].ToString() != " ")
             {
-                slots[firstRowGap].gameObject.SetActive(true);
-                activeSlots[j] = slots[firstRowGap];
-                activeTexts.Add(slotTexts[firstRowGap]);
-                activeTextsConst.Add(slotTexts[firstRowGap]);
+                slots[slotIndex].gameObject.SetActive(true);
+                activeSlots[j] = slots[slotIndex];
+                activeTexts.Add(slotTexts[slotIndex]);
+                activeTextsConst.Add(slotTexts[slotIndex]);
                 activeSlotsX.Add(activeSlots[j].transform.position.x);
                 activeSlotsY.Add(activeSlots[j].transform.position.y);
                 activeSlotsOrder.Add(j);
@@ -329,12 +329,12 @@ public class PlayScene : MonoBehaviour
                 j++;
                 noSpaceName.Add(" ");
                 noSpaceWord += wordName[i].ToString();
-                firstRowGap++;
+                slotIndex++;
             }
             else
             {
                 // A space moves the next letter to slot 9, the first slot of the second row.
-                firstRowGap = 9;
+                slotIndex = 9;
             }
         }
         noSpaceWordChanging = noSpaceWord;
@@ -343,11 +343,11 @@ public class PlayScene : MonoBehaviour
         if (!PlayerPrefsX.GetBoolArray("LevelSolved")[LoadScene.Index + (LoadScene.Level - 1) * MarvelLetters.packLevelCount])
         {
             PrepareObjects();
-            // Saved letter hints are replayed before start and rand go back to their normal
-            // values. Later presses then charge the counter and pick a random slot.
+            // Saved letter hints are replayed before start and savedIndex go back to their
+            // normal values. Later presses then charge the counter and pick a random slot.
             ReleaseLetterOnStart();
             start = false;
-            rand = -1;
+            savedIndex = -1;
             if (PlayerPrefsX.GetBoolArray("LevelBombed")[LoadScene.Index + (LoadScene.Level - 1) * MarvelLetters.packLevelCount])
             {
                 bombHint.interactable = false;
