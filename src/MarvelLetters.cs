@@ -619,9 +619,6 @@ public class MarvelLetters : MonoBehaviour
 	{
 		System.Collections.Generic.List<T> retList = new System.Collections.Generic.List<T>();
 		System.Collections.Generic.List<T> copyList = new System.Collections.Generic.List<T>(source);
-		// A new System.Random is created on each call and seeded from the clock. Calls made in
-		// quick succession can therefore get the same sequence.
-		System.Random r = new System.Random();
 		int index = 0;
 		// cnt is the size of the part of copyList not yet picked. The picked slot is overwritten
 		// by the last unpicked element, so slots 0..cnt-1 always hold exactly the elements that
@@ -629,12 +626,12 @@ public class MarvelLetters : MonoBehaviour
 		for(int cnt=copyList.Count;cnt > 0; cnt--)
 		{
 			// Pick a random member of source.
-			index = r.Next(cnt);
+			index = Random.Range(0, cnt);
 			// Put it in return list.
 			retList.Add(copyList[index]);
 			// Remove chosen member of source.
 			// Note that this removal will not affect
-			// the validity of r.Next because it's based
+			// the validity of Random.Range because it's based
 			// on cnt, not source.Length
 			copyList[index] = copyList[cnt-1];
         }
